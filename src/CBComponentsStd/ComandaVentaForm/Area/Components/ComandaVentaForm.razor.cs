@@ -1,0 +1,10 @@
+namespace MyApp.ComandesVentaFormStd.Plugin.Components
+{
+    public partial class ComandaVentaForm : ComandaVentaFormBase
+    {
+        public ComandaVentaForm()
+        {
+
+        }
+    }
+}

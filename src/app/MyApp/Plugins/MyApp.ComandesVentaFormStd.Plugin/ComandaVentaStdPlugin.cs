@@ -1,0 +1,4 @@
+namespace MyApp.ComandesVentaFormStd.Plugin;
+
+public class ComandaVentaStdPlugin {
+}
