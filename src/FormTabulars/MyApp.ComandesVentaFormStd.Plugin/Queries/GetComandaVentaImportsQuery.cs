@@ -44,13 +44,13 @@ public class GetComandaVentaImportsQueryHandler : SingleRequestHandlerBase<GetCo
         var dto = new DocumentImportsReq(
                     comandaVenta.CodiMoneda, comandaVenta.Empresa.CodiMoneda, comandaVenta.Moneda.DecimalImport, monedaEmpresa.DecimalImport,
                     comandaVenta.ImportBrutAmbDivisa, comandaVenta.ImportBrut,
-                    comandaVenta.PortsAmbDivisa, comandaVenta.ImportPorts,
+                    comandaVenta.PortsAmbDivisa, comandaVenta.TotalPorts,
                     comandaVenta.DescompteEspecialAmbDivisa, comandaVenta.TotalDescompteEspecial,
                     comandaVenta.DescompteProntoPagoAmbDivisa, comandaVenta.TotalDescompteProntoPago,
                     comandaVenta.SumaBasesAmbDivisa, comandaVenta.SumaBases,
                     comandaVenta.SumaIvaAmbDivisa, comandaVenta.SumaIva,
                     comandaVenta.SumaRecarrecAmbDivisa, comandaVenta.SumaRecarrec,
-                    comandaVenta.IrpfAmbDivisa, comandaVenta.ImportIrpf,
+                    comandaVenta.IrpfAmbDivisa, comandaVenta.TotalIrpf,
                     comandaVenta.TotalAmbDivisa, comandaVenta.ImportTotal);
 
         return await SuccedResponseAsync(dto);

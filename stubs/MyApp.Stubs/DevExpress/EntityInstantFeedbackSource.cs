@@ -1,0 +1,16 @@
+// Stand-in for DevExpress.Data.Linq's EntityInstantFeedbackSource: it keeps the callback that gives the rows;
+// the grid calls it and reads QueryableSource (and KeyExpression, the key fields separated by ';').
+namespace DevExpress.Data.Linq;
+
+public class GetQueryableEventArgs : EventArgs
+{
+    public string? KeyExpression { get; set; }
+    public IQueryable? QueryableSource { get; set; }
+}
+
+public class EntityInstantFeedbackSource
+{
+    public EntityInstantFeedbackSource(Action<GetQueryableEventArgs> getQueryable) => GetQueryable = getQueryable;
+
+    public Action<GetQueryableEventArgs> GetQueryable { get; }
+}

@@ -1,0 +1,29 @@
+// Stand-in for helpers of DevExpress.Blazor.Internal and DevExpress.Data.Linq.Helpers (namespaces the plug-in
+// imports): the value formatting and the reading of a row's field that the stand-in grid uses.
+using System.Globalization;
+
+namespace DevExpress.Blazor.Internal
+{
+    public static class DisplayFormatter
+    {
+        // A format with "{0" is a composite format; anything else is a .NET format string (N2, d7, #,##0.00...).
+        public static string Format(object? value, string? format)
+        {
+            if (string.IsNullOrEmpty(format)) return Convert.ToString(value, CultureInfo.CurrentCulture) ?? "";
+            if (format.Contains("{0")) return string.Format(CultureInfo.CurrentCulture, format, value);
+            return value is IFormattable formattable
+                ? formattable.ToString(format, CultureInfo.CurrentCulture)
+                : Convert.ToString(value, CultureInfo.CurrentCulture) ?? "";
+        }
+    }
+}
+
+namespace DevExpress.Data.Linq.Helpers
+{
+    public static class DataItemValueReader
+    {
+        // The value of a public property of the row; null when the row has no such property.
+        public static object? GetValue(object dataItem, string fieldName) =>
+            dataItem.GetType().GetProperty(fieldName)?.GetValue(dataItem);
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for the ERP's MyApp.Domain.Contracts.IDbEntity: marker of the database entities.
+namespace MyApp.Domain.Contracts;
+
+public interface IDbEntity
+{
+}
