@@ -5,6 +5,7 @@ using Host.Components;
 using MyAppExt.Db.Contexts;
 
 var builder = WebApplication.CreateBuilder(args);
+builder.WebHost.UseStaticWebAssets(); // dotnet run outside Development: serve blazor.web.js and the libraries' assets
 
 builder.Host.UseServiceProviderFactory(new AutofacServiceProviderFactory());
 builder.Host.ConfigureContainer<ContainerBuilder>(HostSetup.RegisterPlugin);

@@ -10,6 +10,7 @@ using Dotnetsvcs.DbCtx.Transactions;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Storage;
 
 namespace Dotnetsvcs.DbCtx
 {
@@ -87,6 +88,11 @@ namespace Dotnetsvcs.DbCtx.Transactions
             await _database.UseTransactionAsync(null);
         }
 
-        public void Dispose() => _tx.Dispose();
+        // Like an EF transaction: once disposed the context no longer uses it (a query read later runs without it).
+        public void Dispose()
+        {
+            if (_database.CurrentTransaction?.GetDbTransaction() == _tx) _database.UseTransaction(null);
+            _tx.Dispose();
+        }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the shared part of the ERP's editors (MyApp.BlazorComponents): Enabled/ReadOnly, the attributes the
 // callers add (id...), and the change of the bound value, which is told to the EditForm's EditContext so that its
-// validator runs on field change.
+// validator runs on field change; the field's validation messages are shown under the editor.
 using System.Globalization;
 using System.Linq.Expressions;
 using Microsoft.AspNetCore.Components;
@@ -38,6 +38,15 @@ public abstract class AdsEditorBase<T> : ComponentBase
         if (EditContext != null && BoundValueExpression != null)
             EditContext.NotifyFieldChanged(FieldIdentifier.Create(BoundValueExpression));
     }
+
+    // The messages of the bound field (inside an EditForm only), as DevExpress shows them under its editors.
+    protected RenderFragment ValidationMessages => builder =>
+    {
+        if (EditContext == null || BoundValueExpression == null) return;
+        builder.OpenComponent<ValidationMessage<T>>(0);
+        builder.AddComponentParameter(1, nameof(ValidationMessage<T>.For), BoundValueExpression);
+        builder.CloseComponent();
+    };
 
     // Parses the typed text (current culture) and changes the value; text that is not a T leaves the value as it was.
     protected async Task ChangeFromTextAsync(object? text, Func<T, T>? adjust = null)

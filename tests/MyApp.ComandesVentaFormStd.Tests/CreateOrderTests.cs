@@ -1,0 +1,62 @@
+using Bunit.TestDoubles;
+using Microsoft.AspNetCore.Components;
+using Microsoft.EntityFrameworkCore;
+using MyApp.Application.Features.ClientFeatures.Projections;
+using MyApp.ComandesVentaFormStd.Plugin.Components;
+using MyApp.ComandesVentaFormStd.Plugin.Controllers;
+using MyApp.ComandesVentaSharedStd.Projections;
+using MyApp.Common.Enums;
+using MyApp.Domain.Entities;
+
+namespace MyApp.ComandesVentaFormStd.Tests;
+
+public class CreateOrderTests : PluginTestContext
+{
+    private readonly ComandaVentaTabularFilterDto filter = new() { CodiExercici = DateTime.Today.Year, CodiSerie = "A" };
+
+    private async Task<ComandaVenta> CreateAsync(int codiClient)
+    {
+        var controller = Get<IComandaVentaFormController>();
+        controller.FilterDto = filter;
+        await controller.InitPopupFormAsync(FormAction.NouModel, Guid.Empty);
+        Assert.False(controller.GetCanSave());
+
+        await controller.OnSelectedClientEventHandlerAsync(new ClientMinimalRes { CodiClient = codiClient });
+        Assert.True(controller.GetCanSave());
+        await controller.HandleValidSubmitAsync();
+
+        Assert.EndsWith($"/comandes_venta_form/{controller.EditModel.Id}", Get<NavigationManager>().Uri);
+        using var db = Db();
+        return db.Set<ComandaVenta>().AsNoTracking().Single(c => c.Id == controller.EditModel.Id);
+    }
+
+    [Fact]
+    public async Task Two_new_orders_get_consecutive_numbers_and_the_clients_conditions()
+    {
+        var first = await CreateAsync(2);
+        var second = await CreateAsync(1);
+
+        Assert.Equal((2, 3), (first.CodiComanda, second.CodiComanda));
+        Assert.Equal(EstatsDocumentEnum.Pendent, first.Estat);
+        Assert.Equal(("USD", "CO", 2, 2, "Maison Pyrénées SARL"), (first.CodiMoneda, first.CodiFormaPago, first.CodiRepresentant, first.CodiCreditor, first.NomEnvio));
+        Assert.Equal(0.92m, first.CanviDivisa);
+        Assert.Equal((1, "A", 1), (first.CodiMagatzem, first.CodiSerie, first.CodiEmpresa));
+        Assert.Equal(AdsToastLevelSuccess, Toasts[^1].Level);
+    }
+
+    [Fact]
+    public void An_order_without_client_is_refused_by_the_validator_and_stores_nothing()
+    {
+        var cut = Render<ComandaVentaForm>(p => p.Add(f => f.FilterDto, filter).Add(f => f.PopupFormAction, FormAction.NouModel));
+        cut.Find("input.ads-textbox:not([disabled])").Change("REF-1");
+
+        cut.Find("form").Submit();
+
+        Assert.Contains("Camp obligatori!", cut.Markup);
+        Assert.Equal("Registre invàlid, revisa els camps!", Toasts[^1].Text);
+        using var db = Db();
+        Assert.Equal(1, db.Set<ComandaVenta>().Count());
+    }
+
+    private const MyApp.Common.Services.AdsToastLevel AdsToastLevelSuccess = MyApp.Common.Services.AdsToastLevel.Success;
+}
