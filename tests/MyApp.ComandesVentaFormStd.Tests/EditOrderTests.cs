@@ -36,6 +36,8 @@ public class EditOrderTests : PluginTestContext
         Assert.Equal((2, "Pol. Ind. Can Roca, 3", "Granollers"), (comanda.CodiAdreca, comanda.DirEnvio, comanda.PoblacioEnvio));
         Assert.False(controller.GetCanSave());
         Assert.Equal("REF-NOVA", controller.EditModel.Referencia);
+        controller.EditModel.Referencia = "REF-SEGONA";
+        Assert.True(controller.GetCanSave());
     }
 
     [Fact]

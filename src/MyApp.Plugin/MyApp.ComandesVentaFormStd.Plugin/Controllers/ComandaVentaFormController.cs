@@ -260,6 +260,7 @@ public class ComandaVentaFormController : IComandaVentaFormController
         if (!response.Succeeded) return await Result<int>.FailAsync(0, response.Messages.FirstOrDefault());
 
         EditModel = await _formFacade.InitEditModelAsync(EditModel.Id);
+        EditModel.PropertyChanged += OnViewModelPropertyChangedEventHandler;
 
         // actualitzem el rootMode pel cas de tenir l'estat o alguna altre propietat que el necesiti
         RootModel = new(
