@@ -48,6 +48,7 @@ public class CreateOrderTests : PluginTestContext
     public void An_order_without_client_is_refused_by_the_validator_and_stores_nothing()
     {
         var cut = Render<ComandaVentaForm>(p => p.Add(f => f.FilterDto, filter).Add(f => f.PopupFormAction, FormAction.NouModel));
+        cut.WaitForAssertion(() => Assert.Equal(1, cut.Instance.FormController.EditModel.CodiMagatzem));
         cut.Find("input.ads-textbox:not([disabled])").Change("REF-1");
 
         cut.Find("form").Submit();

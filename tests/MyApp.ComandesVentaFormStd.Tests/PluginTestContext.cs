@@ -18,6 +18,7 @@ public abstract class PluginTestContext : BunitContext
 
     protected PluginTestContext()
     {
+        DefaultWaitTimeout = TimeSpan.FromSeconds(10); // a database on a busy machine may take longer than bunit's second
         Services.AddSingleton<IConfiguration>(new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
         {
             ["Sessio:CodiEmpresa"] = "1", ["Sessio:CodiCanal"] = "1", ["Sessio:CodiUsuari"] = "1",

@@ -9,7 +9,7 @@ public class PrintTests : PluginTestContext
     public void Print_asks_the_type_and_shows_the_orders_report()
     {
         var cut = Render<ComandaVentaForm>(p => p.Add(f => f.PopupFormAction, FormAction.EditModel).Add(f => f.Id, Comanda(1).Id));
-        cut.WaitForAssertion(() => cut.Find("[title=Imprimir]"));
+        cut.WaitForAssertion(() => Assert.Contains("Llibre de receptes", cut.Markup));
 
         cut.Find("[title=Imprimir]").Click();
         Assert.Contains("Directa", cut.Markup);
