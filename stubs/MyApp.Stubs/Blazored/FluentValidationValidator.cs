@@ -15,15 +15,13 @@ public class FluentValidationValidator : ComponentBase, IDisposable
     private ValidationMessageStore? _messages;
     private IValidator? _validator;
 
-    [CascadingParameter] private EditContext? CurrentEditContext { get; set; }
+    [CascadingParameter] private EditContext CurrentEditContext { get; set; }
 
     [Inject] private IServiceProvider ServiceProvider { get; set; } = default!;
 
     // The EditForm makes a new EditContext when its model changes: follow it.
     protected override void OnParametersSet()
     {
-        if (CurrentEditContext == null)
-            throw new InvalidOperationException($"{nameof(FluentValidationValidator)} must be inside an EditForm (it needs a cascading EditContext).");
         if (ReferenceEquals(CurrentEditContext, _editContext)) return;
 
         Detach();
@@ -40,8 +38,7 @@ public class FluentValidationValidator : ComponentBase, IDisposable
         if (ServiceProvider.GetService(validatorType) is IValidator registered) return registered;
 
         var validatorClass = modelType.Assembly.GetTypes()
-            .FirstOrDefault(type => type.IsClass && !type.IsAbstract && validatorType.IsAssignableFrom(type))
-            ?? throw new InvalidOperationException($"No FluentValidation validator found for {modelType.FullName}.");
+            .First(type => type.IsClass && !type.IsAbstract && validatorType.IsAssignableFrom(type));
         return (IValidator)ActivatorUtilities.CreateInstance(ServiceProvider, validatorClass);
     }
 

@@ -6,7 +6,6 @@ public class ExpedicioAlbaraVenta
 {
     public List<RecepcioExpedicioArticle> Articles { get; private set; } = new();
     public int KeyDoc9 { get; private set; }
-    public int Rig9 { get; private set; }
     public int NouAlb { get; private set; }
 
     // A new shipment: the first line creates the delivery note.
@@ -14,7 +13,6 @@ public class ExpedicioAlbaraVenta
     {
         Articles = new();
         KeyDoc9 = 0;
-        Rig9 = 0;
         NouAlb = 1;
     }
 
@@ -22,7 +20,6 @@ public class ExpedicioAlbaraVenta
     public void UpdateDadesExpedicio(int kd9, int rig9)
     {
         KeyDoc9 = kd9;
-        Rig9 = rig9;
         NouAlb = 0;
     }
 }

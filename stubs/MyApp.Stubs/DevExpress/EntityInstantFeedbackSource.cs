@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Data.Linq's EntityInstantFeedbackSource: it keeps the callback that gives the rows;
-// the grid calls it and reads QueryableSource (and KeyExpression, the key fields separated by ';').
+// the grid calls it and reads QueryableSource (the plug-in also sets KeyExpression; the grid keys its rows by KeyFieldNames).
 namespace DevExpress.Data.Linq;
 
 public class GetQueryableEventArgs : EventArgs

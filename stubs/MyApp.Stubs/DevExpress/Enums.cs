@@ -3,18 +3,18 @@ namespace DevExpress.Blazor;
 
 public enum ButtonRenderStyle { Primary, Info, Success, Warning }
 
-public enum CaptionPosition { Horizontal, Vertical }
+public enum CaptionPosition { Vertical }
 
-public enum TabsRenderMode { Default, OnDemand }
+public enum TabsRenderMode { OnDemand }
 
-public enum MemoResizeMode { Vertical, Disabled }
+public enum MemoResizeMode { Disabled }
 
-public enum GridSummaryItemType { None, Sum }
+public enum GridSummaryItemType { Sum }
 
-public enum GridSelectionMode { Single, Multiple }
+public enum GridSelectionMode { Multiple }
 
-public enum GridColumnSortOrder { None, Ascending, Descending }
+public enum GridColumnSortOrder { None, Descending }
 
-public enum FlyoutPosition { Left, Right }
+public enum FlyoutPosition { Left }
 
-public enum FlyoutAnimationType { None, Slide }
+public enum FlyoutAnimationType { None }

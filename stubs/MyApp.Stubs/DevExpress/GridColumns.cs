@@ -8,34 +8,35 @@ namespace DevExpress.Blazor;
 
 public abstract class DxGridColumn : ComponentBase, IDisposable
 {
-    [CascadingParameter] internal IGridPartRegistry? Grid { get; set; }
+    [CascadingParameter] internal IGridPartRegistry Grid { get; set; }
 
     [Parameter] public string? Width { get; set; }
 
     internal abstract RenderFragment Header { get; }
     internal abstract RenderFragment Cell(IGrid grid, object dataItem);
 
-    protected override void OnInitialized() => Grid?.Add(this);
+    protected override void OnInitialized() => Grid.Add(this);
 
-    public void Dispose() => Grid?.Remove(this);
+    public void Dispose() => Grid.Remove(this);
 }
 
 public class DxGridDataColumn : DxGridColumn
 {
-    [Parameter] public string? Caption { get; set; }
-    [Parameter] public string? FieldName { get; set; }
-    [Parameter] public int SortIndex { get; set; } = -1;
+    [Parameter] public string Caption { get; set; }
+    [Parameter] public string FieldName { get; set; }
     [Parameter] public GridColumnSortOrder SortOrder { get; set; }
-    [Parameter] public bool FilterRowEditorVisible { get; set; } = true;
     [Parameter] public RenderFragment<GridDataColumnCellDisplayTemplateContext>? CellDisplayTemplate { get; set; }
+    // The plug-in sorts one column and shows no filter row: taken, not used.
+    [Parameter] public int SortIndex { get; set; }
+    [Parameter] public bool FilterRowEditorVisible { get; set; }
 
-    internal override RenderFragment Header => builder => builder.AddContent(0, Caption ?? FieldName);
+    internal override RenderFragment Header => builder => builder.AddContent(0, Caption);
 
     internal override RenderFragment Cell(IGrid grid, object dataItem)
     {
         if (CellDisplayTemplate != null)
             return CellDisplayTemplate(new GridDataColumnCellDisplayTemplateContext(grid, dataItem));
-        var value = FieldName == null ? null : grid.GetDataItemValue(dataItem, FieldName);
+        var value = grid.GetDataItemValue(dataItem, FieldName);
         return builder => RenderValue(builder, value);
     }
 
@@ -68,22 +69,18 @@ public class DxGridCommandColumn : DxGridColumn
 
 public class DxGridSummaryItem : ComponentBase, IDisposable
 {
-    [CascadingParameter] internal IGridPartRegistry? Grid { get; set; }
+    [CascadingParameter] internal IGridPartRegistry Grid { get; set; }
 
     [Parameter] public GridSummaryItemType SummaryType { get; set; }
     [Parameter] public string? Name { get; set; }
-    [Parameter] public string? FieldName { get; set; }
+    [Parameter] public string FieldName { get; set; }
     [Parameter] public string? ValueDisplayFormat { get; set; }
 
-    protected override void OnInitialized() => Grid?.Add(this);
+    protected override void OnInitialized() => Grid.Add(this);
 
-    public void Dispose() => Grid?.Remove(this);
+    public void Dispose() => Grid.Remove(this);
 
-    // The summary of the field over every row of the grid (not only the page shown).
-    internal object? Calculate(IGrid grid, IEnumerable<object> rows) => SummaryType switch
-    {
-        GridSummaryItemType.Sum when FieldName != null =>
-            rows.Select(row => grid.GetDataItemValue(row, FieldName)).Where(value => value != null).Sum(Convert.ToDecimal),
-        _ => null
-    };
+    // The sum (the only SummaryType) of the field over every row of the grid (not only the page shown).
+    internal object Calculate(IGrid grid, IEnumerable<object> rows) =>
+        rows.Select(row => grid.GetDataItemValue(row, FieldName)).Where(value => value != null).Sum(Convert.ToDecimal);
 }

@@ -6,11 +6,10 @@ namespace DevExpress.Blazor.Internal
 {
     public static class DisplayFormatter
     {
-        // A format with "{0" is a composite format; anything else is a .NET format string (N2, d7, #,##0.00...).
+        // The format is a .NET format string (N2...).
         public static string Format(object? value, string? format)
         {
             if (string.IsNullOrEmpty(format)) return Convert.ToString(value, CultureInfo.CurrentCulture) ?? "";
-            if (format.Contains("{0")) return string.Format(CultureInfo.CurrentCulture, format, value);
             return value is IFormattable formattable
                 ? formattable.ToString(format, CultureInfo.CurrentCulture)
                 : Convert.ToString(value, CultureInfo.CurrentCulture) ?? "";

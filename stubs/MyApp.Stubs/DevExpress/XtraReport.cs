@@ -4,6 +4,5 @@ namespace DevExpress.XtraReports.UI;
 public class XtraReport
 {
     public string Name { get; set; } = "";
-    public string DisplayName { get; set; } = "";
     public List<string> Lines { get; set; } = [];
 }

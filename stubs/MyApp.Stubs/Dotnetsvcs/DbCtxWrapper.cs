@@ -49,11 +49,7 @@ namespace Dotnetsvcs.DbCtx
 
         public async Task<int> ExecuteSqlRawAsync(string sql, params object[] parameters)
         {
-            var match = Procedure.Match(sql);
-            if (!match.Success)
-                return await _ctx.Database.ExecuteSqlRawAsync(sql, parameters);
-
-            var name = match.Groups[1].Value;
+            var name = Procedure.Match(sql).Groups[1].Value;
             var procedure = _ctx.GetType().GetMethod(name)
                             ?? throw new InvalidOperationException($"Procedure {name} does not exist.");
             return await (Task<int>)procedure.Invoke(_ctx, [parameters.Cast<DbParameter>().ToList()])!;

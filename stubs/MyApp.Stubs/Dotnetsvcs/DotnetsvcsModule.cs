@@ -39,8 +39,7 @@ namespace MyApp.CompositionRoot.DependencyInjection
                 i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IProjection<,>)));
             foreach (var projection in projections)
             {
-                var implementation = types.FirstOrDefault(t => t.IsClass && !t.IsAbstract && projection.IsAssignableFrom(t));
-                if (implementation == null) continue;
+                var implementation = types.First(t => t.IsClass && !t.IsAbstract && projection.IsAssignableFrom(t));
                 builder.RegisterType(implementation).As(projection).InstancePerDependency();
                 builder.RegisterType(typeof(ProjectionFactory<>).MakeGenericType(projection))
                     .As(typeof(IProjectionFactory<>).MakeGenericType(projection)).InstancePerDependency();

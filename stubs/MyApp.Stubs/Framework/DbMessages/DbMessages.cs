@@ -1,7 +1,6 @@
 // Stand-in for the ERP framework's database result handling: DbResultsMap (result code of a command or procedure ->
 // the Catalan message, also the translation key), HandleDbExceptions (DbUpdateException -> negative code of the
-// provider's error) and FBDeadlockException.
-using FirebirdSql.Data.FirebirdClient;
+// SQLite error) and FBDeadlockException.
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 
@@ -15,7 +14,6 @@ namespace MyApp.Application.Infrastructure.DbMessages
             0 => "No s'ha pogut realitzar l'operació",
             -5 or -6 => "La base de dades està ocupada, torna-ho a provar",                  // SQLite BUSY / LOCKED
             -19 => "El registre està duplicat o el fan servir altres registres",              // SQLite CONSTRAINT
-            -335544336 => "Un altre usuari està modificant les mateixes dades, torna-ho a provar", // Firebird deadlock
             _ => "Error en realitzar l'operació"
         };
     }
@@ -28,7 +26,6 @@ namespace MyApp.Common.Exceptions
         public static int HandleDbUpdateException(DbUpdateException ex) => ex.InnerException switch
         {
             SqliteException sqlite => -sqlite.SqliteErrorCode,
-            FbException firebird => -firebird.ErrorCode,
             _ => -1
         };
     }

@@ -11,7 +11,6 @@ public abstract class BaseModel : INotifyPropertyChanged
     [Flags]
     private enum ModelState
     {
-        None = 0,
         New = 1,
         Dirty = 2
     }

@@ -1,5 +1,5 @@
 // Stand-in for the ERP framework's MyApp.Application.Infrastructure.Interfaces.Commands: the markers of feature
-// requests (commands/queries sent through MediatR) and the result code/message of add and edit responses.
+// requests (commands/queries sent through MediatR) and of add and edit responses.
 using MediatR;
 using MyApp.Common.Wrapper;
 
@@ -15,12 +15,8 @@ public interface IFeatureReq<T> : IFeatureReq, IRequest<Result<T>>
 
 public interface IAltaRes
 {
-    int ResultCode { get; }
-    string ResultMessage { get; }
 }
 
 public interface IModificarRes
 {
-    int ResultCode { get; }
-    string ResultMessage { get; }
 }

@@ -83,11 +83,11 @@ namespace MyApp.Application.Features.MonedaCanviFeatures.Services
             bool monedaEmpresa = await ctx.SetAsNoTracking<Empresa>()
                 .AnyAsync(e => e.CodiEmpresa == codiEmpresa && e.CodiMoneda == codiMoneda);
             if (monedaEmpresa)
-                return new MonedaCanviMinimalRes { CodiMoneda = codiMoneda, Canvi = 1 };
+                return new MonedaCanviMinimalRes { Canvi = 1 };
 
             return await ctx.SetAsNoTracking<MonedaCanvi>()
                 .Where(c => c.CodiEmpresa == codiEmpresa && c.CodiMoneda == codiMoneda)
-                .Select(c => new MonedaCanviMinimalRes { CodiMoneda = c.CodiMoneda, Canvi = c.Canvi })
+                .Select(c => new MonedaCanviMinimalRes { Canvi = c.Canvi })
                 .FirstOrDefaultAsync();
         }
     }

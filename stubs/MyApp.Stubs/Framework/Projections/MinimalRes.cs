@@ -71,10 +71,9 @@ namespace MyApp.Application.Features.MonedaFeatures.Projections
 
 namespace MyApp.Application.Features.MonedaCanviFeatures.Projections
 {
-    // Amount in the company's currency = amount in CodiMoneda x Canvi.
+    // Amount in the company's currency = amount in the document's currency x Canvi.
     public class MonedaCanviMinimalRes
     {
-        public string CodiMoneda { get; set; } = string.Empty;
         public decimal Canvi { get; set; }
     }
 }

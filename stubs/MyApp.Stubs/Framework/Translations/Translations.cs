@@ -1,8 +1,6 @@
 // Stand-in for the ERP framework's translations: the AppTranslation marker (IStringLocalizer<AppTranslation> is the
-// framework's shared localizer) and IMyAppStringLocalizerFactory over the host's IStringLocalizerFactory
-// (AddLocalization without resources: the Catalan key is the text).
-using Microsoft.Extensions.Localization;
-
+// framework's shared localizer; AddLocalization without resources: the Catalan key is the text) and
+// IMyAppStringLocalizerFactory, which a query handler of the plug-in receives and never asks anything of.
 namespace MyApp.Application.App.Translations
 {
     public class AppTranslation
@@ -14,15 +12,9 @@ namespace MyApp.Application.Infrastructure.Interfaces.Traduccions
 {
     public interface IMyAppStringLocalizerFactory
     {
-        IStringLocalizer Create(Type resourceSource);
     }
 
     public class MyAppStringLocalizerFactory : IMyAppStringLocalizerFactory
     {
-        private readonly IStringLocalizerFactory factory;
-
-        public MyAppStringLocalizerFactory(IStringLocalizerFactory factory) => this.factory = factory;
-
-        public IStringLocalizer Create(Type resourceSource) => factory.Create(resourceSource);
     }
 }

@@ -10,7 +10,7 @@ public static class ContainerBuilderExtensions
     public static ContainerBuilder RegisterAutoMapper(this ContainerBuilder builder, Assembly assembly)
     {
         builder.Register(_ => new MapperConfiguration(cfg => cfg.AddMaps(assembly)))
-            .AsSelf().As<IConfigurationProvider>()
+            .AsSelf()
             .SingleInstance();
 
         builder.Register(c =>

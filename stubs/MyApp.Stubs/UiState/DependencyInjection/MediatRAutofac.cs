@@ -17,7 +17,7 @@ namespace MediatR.Extensions.Autofac.DependencyInjection.Builder
 
         public Assembly[] HandlersFromAssemblies { get; }
 
-        // Open generic handler interfaces (IRequestHandler<,>...) whose implementations are registered.
+        // Open generic handler interfaces (IRequestHandler<,>) whose implementations are registered.
         public Type[] OpenGenericHandlerTypes { get; }
     }
 
@@ -36,11 +36,10 @@ namespace MediatR.Extensions.Autofac.DependencyInjection.Builder
         public MediatRConfigurationBuilder WithAllOpenGenericHandlerTypesRegistered()
         {
             _openGenericHandlerTypes.Add(typeof(IRequestHandler<,>));
-            _openGenericHandlerTypes.Add(typeof(IRequestHandler<>));
             return this;
         }
 
-        public MediatRConfiguration Build() => new(_assemblies.Distinct().ToArray(), _openGenericHandlerTypes.Distinct().ToArray());
+        public MediatRConfiguration Build() => new(_assemblies, _openGenericHandlerTypes.ToArray());
     }
 }
 
@@ -52,7 +51,7 @@ namespace MediatR.Extensions.Autofac.DependencyInjection
         {
             // The Mediator finds the handlers through an IServiceProvider over the Autofac scope that resolves it.
             builder.Register(c => new Mediator(new AutofacServiceProvider(c.Resolve<ILifetimeScope>())))
-                .As<IMediator>().As<ISender>().As<IPublisher>()
+                .As<IMediator>()
                 .InstancePerDependency();
 
             // Handlers, internal classes included.
