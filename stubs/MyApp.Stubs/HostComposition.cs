@@ -5,12 +5,16 @@ using System.Reflection;
 using MediatR;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using MyApp.Application.Features.ClientFeatures.Projections;
+using MyApp.Application.Features.ClientFeatures.Queries.Adreces;
+using MyApp.Application.Features.ClientFeatures.Queries.Clients;
 using MyApp.Application.Features.MagatzemFeatures.Services;
 using MyApp.Application.Features.MonedaCanviFeatures.Services;
 using MyApp.Application.Features.MonedaFeatures.Services;
 using MyApp.Application.Infrastructure.Auth;
 using MyApp.Application.Infrastructure.Interfaces.Traduccions;
 using MyApp.Common.Services;
+using MyApp.Common.Wrapper;
 using MyApp.CommonPlugin;
 using MyApp.NavigationPlugin.Abstractions;
 using MyApp.UiInteractions.UiStates.FormStates.Base;
@@ -36,7 +40,9 @@ public static class HostComposition
         services.AddTransient<IObtenirMonedesSvc, ObtenirMonedesSvc>();
         services.AddTransient<IObtenirMonedaCanvisSvc, ObtenirMonedaCanvisSvc>();
         services.AddSingleton<IMyAppStringLocalizerFactory, MyAppStringLocalizerFactory>();
-        services.AddMediatR(cfg => cfg.RegisterServicesFromAssembly(typeof(HostComposition).Assembly));
+        // the host's query handlers; the plug-in's PluginModule registers the IMediator that sends to them
+        services.AddTransient<IRequestHandler<GetClientForDocumentVentaQuery, Result<ClientDocumentVentaDto>>, GetClientForDocumentVentaQueryHandler>();
+        services.AddTransient<IRequestHandler<GetClientAdrecaForDocumentVentaQuery, Result<ClientAdrecaDocumentVentaDto>>, GetClientAdrecaForDocumentVentaQueryHandler>();
 
         services.AddSingleton<IFormStateWrapperFactory, FormStateWrapperFactory>();
         services.AddSingleton(typeof(IGridStateWrapperFactory<>), typeof(GridStateWrapperFactory<>));
