@@ -28,7 +28,7 @@ public static class DemoData
             new Tarifa { CodiTarifa = 1, NomTarifa = "General" },
             new Tarifa { CodiTarifa = 2, NomTarifa = "Majorista" },
             new ModalitatIva { CodiModalitatIva = 1, NomModalitatIva = "Règim general" },
-            new ModalitatIva { CodiModalitatIva = 2, NomModalitatIva = "Recàrrec d'equivalència" },
+            new ModalitatIva { CodiModalitatIva = 2, NomModalitatIva = "Recàrrec d'equivalència", AmbRecarrec = true },
             new Pais { CodiPais = "ES", NomPais = "Espanya" },
             new Pais { CodiPais = "FR", NomPais = "França" },
             new TipusIva { CodiTipusIva = 1, NomIva = "General 21 %", PercentIva = 21m, PercentRecarrec = 5.2m },

@@ -71,6 +71,7 @@ public partial class ExtendedAppDbContext : DbContext
             e.HasOne(x => x.Empresa).WithMany().HasForeignKey(x => x.CodiEmpresa);
             e.HasOne(x => x.Moneda).WithMany().HasForeignKey(x => x.CodiMoneda);
             e.HasOne(x => x.Client).WithMany().HasForeignKey(x => new { x.CodiEmpresa, x.CodiClient });
+            e.HasOne(x => x.ModalitatIva).WithMany().HasForeignKey(x => x.CodiModalitatIva);
             e.HasMany(x => x.Articles).WithOne(x => x.ComandaVenta).HasForeignKey(x => x.KeyDoc)
                 .OnDelete(DeleteBehavior.Cascade);
         });

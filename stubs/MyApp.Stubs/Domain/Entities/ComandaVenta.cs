@@ -49,6 +49,7 @@ public class ComandaVenta : IDbEntity
     public virtual Empresa Empresa { get; set; }
     public virtual Moneda Moneda { get; set; }
     public virtual Client Client { get; set; }
+    public virtual ModalitatIva ModalitatIva { get; set; }
     public virtual ICollection<ComandaVentaArticle> Articles { get; set; } = new List<ComandaVentaArticle>();
 
     // Amounts in the document currency.
@@ -60,7 +61,7 @@ public class ComandaVenta : IDbEntity
         ImportBrutAmbDivisa - DescompteEspecialAmbDivisa - DescompteProntoPagoAmbDivisa + PortsAmbDivisa;
     public decimal SumaIvaAmbDivisa =>
         Articles.Sum(a => a.ImportLinia * (1 - DescompteEspecial) * (1 - DescompteProntoPago) * a.TipusIva.PercentIva / 100);
-    public decimal SumaRecarrecAmbDivisa =>
+    public decimal SumaRecarrecAmbDivisa => !ModalitatIva.AmbRecarrec ? 0 :
         Articles.Sum(a => a.ImportLinia * (1 - DescompteEspecial) * (1 - DescompteProntoPago) * a.TipusIva.PercentRecarrec / 100);
     public decimal IrpfAmbDivisa => SumaBasesAmbDivisa * ImportIrpf;
     public decimal TotalAmbDivisa => SumaBasesAmbDivisa + SumaIvaAmbDivisa + SumaRecarrecAmbDivisa - IrpfAmbDivisa;

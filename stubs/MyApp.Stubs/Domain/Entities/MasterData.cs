@@ -64,6 +64,7 @@ public class ModalitatIva : IDbEntity
 {
     public int CodiModalitatIva { get; set; }
     public string NomModalitatIva { get; set; }
+    public bool AmbRecarrec { get; set; }   // the regime charges the recàrrec d'equivalència
 }
 
 public class Pais : IDbEntity
