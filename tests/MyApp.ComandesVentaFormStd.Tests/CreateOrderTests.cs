@@ -45,6 +45,22 @@ public class CreateOrderTests : PluginTestContext
     }
 
     [Fact]
+    public async Task A_new_order_saved_in_a_popup_reports_the_next_changes()
+    {
+        var controller = Get<IComandaVentaFormController>();
+        controller.FilterDto = filter;
+        controller.ShowAsPopup = true;
+        await controller.InitPopupFormAsync(FormAction.NouModel, Guid.Empty);
+        await controller.OnSelectedClientEventHandlerAsync(new ClientMinimalRes { CodiClient = 1 });
+        await controller.HandleValidSubmitAsync();
+        Assert.False(controller.GetCanSave());
+
+        controller.EditModel.Referencia = "REF-SEGONA";
+
+        Assert.True(controller.GetCanSave());
+    }
+
+    [Fact]
     public void An_order_without_client_is_refused_by_the_validator_and_stores_nothing()
     {
         var cut = Render<ComandaVentaForm>(p => p.Add(f => f.FilterDto, filter).Add(f => f.PopupFormAction, FormAction.NouModel));

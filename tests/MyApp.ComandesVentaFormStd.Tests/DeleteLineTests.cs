@@ -1,4 +1,5 @@
 using MyApp.ComandesVentaFormStd.Plugin.Components;
+using MyApp.ComandesVentaFormStd.Plugin.Controllers;
 using MyApp.ComandesVentaFormStd.Plugin.Facade;
 
 namespace MyApp.ComandesVentaFormStd.Tests;
@@ -37,6 +38,12 @@ public class DeleteLineTests : PluginTestContext
 
         Assert.Equal(new[] { 1, 2, 3 }, Lines());
         Assert.DoesNotContain("Vol eliminar aquest registre?", cut.Markup);
+    }
+
+    [Fact]
+    public void No_line_can_be_deleted_before_the_grid_has_its_order()
+    {
+        Assert.False(Get<IComandaVentaArticleGridController>().CanDeleteRecord());
     }
 
     [Fact]

@@ -134,7 +134,7 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Controllers
             }
         }
 
-        public bool CanDeleteRecord() => RootModel?.ComandaVentaPkeysDto.KeyDoc != 0 && RootModel.Estat == EstatsDocumentEnum.Active;
+        public bool CanDeleteRecord() => RootModel?.ComandaVentaPkeysDto.KeyDoc != 0 && RootModel?.Estat == EstatsDocumentEnum.Active;
 
         public async Task DeleteRecordAsync(object model)
         {

@@ -246,6 +246,7 @@ public class ComandaVentaFormController : IComandaVentaFormController
 
         // re-cridem la consulta del registre per actualitzar el model d'User interface
         EditModel = await _formFacade.InitEditModelAsync(response.Data.Id);
+        EditModel.PropertyChanged += OnViewModelPropertyChangedEventHandler;
         if (!ShowAsPopup)
         {
             _navigationManager.NavigateTo($"/comandes_venta_form/{EditModel.Id}", forceLoad: false, replace: false);
