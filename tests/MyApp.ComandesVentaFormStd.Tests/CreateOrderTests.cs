@@ -58,6 +58,8 @@ public class CreateOrderTests : PluginTestContext
         controller.EditModel.Referencia = "REF-SEGONA";
 
         Assert.True(controller.GetCanSave());
+        await controller.OnCancelFormClickAsync();
+        Assert.True(controller.GetMessagePopupVisible());
     }
 
     [Fact]
