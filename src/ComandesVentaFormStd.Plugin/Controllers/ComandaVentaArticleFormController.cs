@@ -46,14 +46,14 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Controllers
         public ComandaVentaArticleFormController(
             IMediator mediator,
             IAdsToastService adsToastService,
-            IComandaVentaArticleFormFacade albaraVentaArticleFormFacade,
+            IComandaVentaArticleFormFacade comandaVentaArticleFormFacade,
             IStringLocalizer<ComandaVentaStdPlugin> appTrad,
             IFormStateWrapperFactory formStateWrapperFactory
             )
         {
             this.mediator = mediator ?? throw new Exception("Mediator not ijected");
             AdsToastService = adsToastService ?? throw new Exception("ToastService not ijected");
-            formFacade = albaraVentaArticleFormFacade ?? throw new Exception("FormFacade not ijected");
+            formFacade = comandaVentaArticleFormFacade ?? throw new Exception("FormFacade not ijected");
             AppTrad = appTrad ?? throw new Exception("AppTrad not ijected");
 
             formStateContext = formStateWrapperFactory?.Create() ?? throw new Exception("StateWrapperFactory not ijected");
@@ -77,7 +77,7 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Controllers
             ComandaVentaRootModel rootModel,
             bool showPopupForm,
             FormAction popupFormAction,
-            ComandaVentaArticlePkeysDto albaraVentaArticlePkeys,
+            ComandaVentaArticlePkeysDto comandaVentaArticlePkeys,
             EventCallback popupFormIsClosed)
         {
             RootModel = rootModel;
@@ -85,7 +85,7 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Controllers
             OnFormIsClosing = popupFormIsClosed;
 
             if (popupFormAction == FormAction.New) await SetNouModelStateAsync();
-            if (popupFormAction == FormAction.Edit) await SetEditRecordStateAsync(albaraVentaArticlePkeys);
+            if (popupFormAction == FormAction.Edit) await SetEditRecordStateAsync(comandaVentaArticlePkeys);
 
             DecimalsPreuMask = $"N{RootModel.DecimalPreu}";
             DecimalsImportMask = $"N{RootModel.DecimalImport}";

@@ -84,9 +84,7 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Controllers
             if (RootModel == null || RootModel.ComandaVentaPkeysDto == null) return;
             PanelLoading = true;
 
-            var myqeury = await GridFacade.LoadDataSourceAsync(RootModel.ComandaVentaPkeysDto.KeyDoc);
-
-            var data = myqeury;
+            var data = await GridFacade.LoadDataSourceAsync(RootModel.ComandaVentaPkeysDto.KeyDoc);
             DataSource = new EntityInstantFeedbackSource((GetQueryableEventArgs e) =>
             {
                 e.KeyExpression = string.Join(";", KeyFieldNames);
@@ -101,9 +99,9 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Controllers
             string totalText = ShowTrad("TOTAL") + ": 0";
             if (e.Value != null)
             {
-                int masked = RootModel?.DecimalImport ?? 2;
-                string mask = ((decimal)e.Value).ToString("0." + "".PadRight(masked, '0'));
-                totalText = ShowTrad("TOTAL") + ": " + mask;
+                int decimalImport = RootModel?.DecimalImport ?? 2;
+                string total = ((decimal)e.Value).ToString("0." + "".PadRight(decimalImport, '0'));
+                totalText = ShowTrad("TOTAL") + ": " + total;
             }
             e.DisplayText = totalText;
         }
@@ -153,12 +151,12 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Controllers
 
         private object[] GetPkeyValuesFromItem(object item)
         {
-            object[] Pks = Array.Empty<object>();
+            object[] pks = Array.Empty<object>();
             foreach (var k in KeyFieldNames)
             {
-                Pks = Pks.Append(GridRef.GetDataItemValue(item, k)).ToArray();
+                pks = pks.Append(GridRef.GetDataItemValue(item, k)).ToArray();
             }
-            return Pks;
+            return pks;
         }
 
         public bool ShowDeletePopup() => stateContext.DeleteItemMessagePopupVisible;
@@ -210,15 +208,15 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Controllers
 
             if (e.CtrlKey && e.Key == "End")
             {
-                int LastPage = Math.Max(GridRef.GetPageCount() - 1, 0);
-                SetFocusedPage(LastPage);
+                int lastPage = Math.Max(GridRef.GetPageCount() - 1, 0);
+                SetFocusedPage(lastPage);
             }
         }
 
-        private void SetFocusedPage(int lastPage)
+        private void SetFocusedPage(int pageIndex)
         {
             GridRef.BeginUpdate();
-            GridRef.PageIndex = lastPage;
+            GridRef.PageIndex = pageIndex;
             GridRef.EndUpdate();
         }
 

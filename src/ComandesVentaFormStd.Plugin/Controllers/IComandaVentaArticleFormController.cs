@@ -34,7 +34,7 @@ public interface IComandaVentaArticleFormController : IFormController
 
     Task InitPopupFormAsync(ComandaVentaRootModel rootModel, bool showPopupForm, 
                             FormAction popupFormAction, 
-                            ComandaVentaArticlePkeysDto albaraVentaArticlePkeys, EventCallback popupFormIsClosed);
+                            ComandaVentaArticlePkeysDto comandaVentaArticlePkeys, EventCallback popupFormIsClosed);
 
     bool GetPopupVisible();
     bool GetMessagePopupVisible();

@@ -11,16 +11,16 @@ public class ComandaVentaArticleExpedicioTabularProjection : IProjection<Comanda
         //Aquí no cal utilitzar el context
         return await Task.Factory.StartNew<Expression<Func<ComandaVentaArticle, ExpedicioComandaVentaArticleDto>>>(() =>
         {
-            return dto => new ExpedicioComandaVentaArticleDto()
+            return article => new ExpedicioComandaVentaArticleDto()
             {
-                KeyDoc = dto.KeyDoc,
-                Linia = dto.Linia,
-                CodiArticle = dto.CodiArticle,
-                Descripcio = dto.Descripcio,
-                TipusUnitat = dto.TipusUnitat,
-                NumSerieLot = dto.NumSerieLot,
-                Quantitat1Pendent = dto.Quantitat1Pendent,
-                Quantitat2Pendent = dto.Quantitat2Pendent
+                KeyDoc = article.KeyDoc,
+                Linia = article.Linia,
+                CodiArticle = article.CodiArticle,
+                Descripcio = article.Descripcio,
+                TipusUnitat = article.TipusUnitat,
+                NumSerieLot = article.NumSerieLot,
+                Quantitat1Pendent = article.Quantitat1Pendent,
+                Quantitat2Pendent = article.Quantitat2Pendent
             };
         });
 

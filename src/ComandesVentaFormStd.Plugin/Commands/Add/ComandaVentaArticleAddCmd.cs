@@ -64,9 +64,9 @@ internal class ComandaVentaArticleAddCmdHandler
 	// per Entities amb pares o sense
 	public async Task<Result<ComandaVentaArticleAddCmdResponse>> MainHandleAsync(ComandaVentaArticleAddCmd command, IDbCtxWrapper ctx, ITxWrapper tx, CancellationToken cancellationToken)
 	{
-		var albaraVenta = await ctx.FindAsync<ComandaVenta>(command.KeyDoc);
-		if (albaraVenta is null) return await FailedResponseAsync(DbIResult);
-		CreateComandaVentaArticle(albaraVenta, command);
+		var comandaVenta = await ctx.FindAsync<ComandaVenta>(command.KeyDoc);
+		if (comandaVenta is null) return await FailedResponseAsync(DbIResult);
+		CreateComandaVentaArticle(comandaVenta, command);
 		DbIResult = await ctx.SaveChangesAsync();
 		if (IsDbSuccess(DbIResult))
 		{
@@ -105,9 +105,9 @@ internal class ComandaVentaArticleAddCmdHandler
 	}
 
 	// Mètodes específics de la classe
-	private ComandaVentaArticle CreateComandaVentaArticle(ComandaVenta albaraVenta, ComandaVentaArticleAddCmd command)
+	private ComandaVentaArticle CreateComandaVentaArticle(ComandaVenta comandaVenta, ComandaVentaArticleAddCmd command)
 	{
-		registre = albaraVenta.AfegirArticle(command.CodiArticle, command.CodiFamilia, command.TipusUnitat,
+		registre = comandaVenta.AfegirArticle(command.CodiArticle, command.CodiFamilia, command.TipusUnitat,
 				command.Descripcio, command.TipusSerial, command.NumSerieLot,
 				command.Quantitat1, command.Quantitat2, command.PreuDivisa, command.DescompteUnitat, command.PercentDescompte1, command.PercentDescompte2, 
                 command.PercentComissio, command.CodiTipusIva, command.Observacio, command.Servida);
