@@ -60,7 +60,7 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Components
         {
             builder.OpenComponent<EditForm>(0);
             builder.AddComponentParameter(1, "name", "comanda-venta-article-form");
-            builder.AddComponentParameter(2, "Model", (object)FormController.EditModel);
+            builder.AddComponentParameter(2, "Model", FormController.EditModel);
             builder.AddComponentParameter(3, "OnValidSubmit", EventCallback.Factory.Create<EditContext>(this, () => FormController.HandleValidSubmitAsync()));
             builder.AddComponentParameter(4, "OnInvalidSubmit", EventCallback.Factory.Create<EditContext>(this, () => FormController.HandleInvalidSubmitAsync()));
             builder.AddComponentParameter(5, "class", "ads-popup-form");
@@ -275,7 +275,7 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Components
         private void RenderTipusIvaComboBox(RenderTreeBuilder builder)
         {
             builder.OpenComponent<AdsTipusIvaComboBox>(0);
-            builder.AddComponentParameter(1, "SelectedItemChangedAsync", EventCallback.Factory.Create<TipusIvaMinimalRes>(this, (Action<TipusIvaMinimalRes>)(tipusIva => FormController.OnSelectedTipusIvaEventHandler(tipusIva))));
+            builder.AddComponentParameter(1, "SelectedItemChangedAsync", EventCallback.Factory.Create<TipusIvaMinimalRes>(this, tipusIva => FormController.OnSelectedTipusIvaEventHandler(tipusIva)));
             builder.AddComponentParameter(2, "ReadOnly", FormController.GetIsReadOnly());
             builder.AddComponentParameter(3, "Value", FormController.EditModel.CodiTipusIva);
             builder.AddComponentParameter(4, "ValueChanged", EventCallback.Factory.Create<int>(this, value => FormController.EditModel.CodiTipusIva = value));

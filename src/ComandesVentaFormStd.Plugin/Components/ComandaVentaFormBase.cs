@@ -64,8 +64,7 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Components
         public bool GetMostrarReportComandaPopup() => FormController.ConfirmarMostrarReportComandaPopupVisible;
         public async Task<XtraReport> GetReportAsync()
         {
-            var rptDto = await _comandaVentaReportPlugin.GetReportAsync(new List<int>() { FormController.EditModel.KeyDoc});
-            return rptDto;
+            return await _comandaVentaReportPlugin.GetReportAsync(new List<int>() { FormController.EditModel.KeyDoc});
         }
         #endregion
 

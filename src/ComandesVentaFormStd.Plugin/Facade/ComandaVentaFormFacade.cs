@@ -96,8 +96,7 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Facade
             Result<ComandaVentaModel> result =
                 await mediator.Send(new GetComandaVentaEditQuery(id));
 
-            ComandaVentaModel newModel = new ComandaVentaModel();
-            newModel = result.Data;
+            ComandaVentaModel newModel = result.Data;
 
             // Reset de camps per fer la clonació
             newModel.Id = Guid.Empty;

@@ -36,10 +36,7 @@ public class GetComandaVentaExpedicioTabularQueryHandler : QueryCmdHandlerBase, 
 
         IQueryable<ComandaVentaArticle> qsComandaVenta = DbCtxWrapper.SetAsNoTracking<ComandaVentaArticle>().Where(finalSpc.ToExpression());
 
-        var result = from comandaVentaArticle in qsComandaVenta
-                        select comandaVentaArticle;
-
-        IQueryable<ExpedicioComandaVentaArticleDto> qsResult = result.Select(projectionExpr).OrderBy(c => c.Linia);
+        IQueryable<ExpedicioComandaVentaArticleDto> qsResult = qsComandaVenta.Select(projectionExpr).OrderBy(c => c.Linia);
         return await Result<IQueryable<ExpedicioComandaVentaArticleDto>>.SuccessAsync(qsResult, "");
     }
 }

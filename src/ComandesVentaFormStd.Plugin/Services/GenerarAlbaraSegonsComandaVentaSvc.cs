@@ -115,7 +115,7 @@ public class GenerarAlbaraSegonsComandaVentaSvc : IGenerarAlbaraSegonsComandaVen
                 await tx.RollbackAsync();
             }
 
-            return await Task.FromResult(result);
+            return result;
         }
         finally {
             tx?.Dispose();
