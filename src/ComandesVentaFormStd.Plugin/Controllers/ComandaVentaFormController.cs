@@ -238,7 +238,7 @@ public class ComandaVentaFormController : IComandaVentaFormController
 
     private async Task<Result<int>> AltaNouModelHandlerAsync()
     {
-        var response = await _formFacade.AltaNouAlbaraAsync(EditModel);
+        var response = await _formFacade.AltaNovaComandaAsync(EditModel);
         if (!response.Succeeded) return await Result<int>.FailAsync(0, response.Messages.FirstOrDefault());
 
         // actualitzem el root model per cridar el hab despres de l'alta

@@ -132,7 +132,7 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Facade
 
         // ── Alta ──────────────────────────────────────────────────────────────
 
-        public async Task<Result<ComandaVentaAddCmdResponse>> AltaNouAlbaraAsync(ComandaVentaModel model)
+        public async Task<Result<ComandaVentaAddCmdResponse>> AltaNovaComandaAsync(ComandaVentaModel model)
         {
             ComandaVentaAddCmd cmd = mapper.Map<ComandaVentaAddCmd>(model);
             return await mediator.Send(cmd);

@@ -15,7 +15,7 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Facade;
 
 public interface IComandaVentaFormFacade : IFacade
 {
-    Task<Result<ComandaVentaAddCmdResponse>> AltaNouAlbaraAsync(ComandaVentaModel model);
+    Task<Result<ComandaVentaAddCmdResponse>> AltaNovaComandaAsync(ComandaVentaModel model);
     Task<Result<ComandaVentaEditCmdResponse>> SaveExistentModelAsync(ComandaVentaModel model);
 
     Task<SessioDto> GetSessioAsync();
