@@ -1,3 +1,3 @@
-// Namespaces of the orders' shared library that first-commit files import without using a type of them.
+// Namespaces of the orders' shared library that the plug-in's files import without using a type of them.
 namespace MyApp.ComandesVentaSharedStd.Interfaces { }
 namespace MyApp.ComandesVentaSharedStd.Infrastructure.ProxyHeaders { }

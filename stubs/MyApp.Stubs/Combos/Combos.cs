@@ -171,7 +171,7 @@ namespace MyApp.CBComponents.Pais
     }
 }
 
-// Imported by a first-commit file that uses nothing from it (a namespace exists in an assembly only with a type in it).
+// Imported by a plug-in file that uses nothing from it (a namespace exists in an assembly only with a type in it).
 namespace MyApp.CBComponents.Build
 {
     internal static class NamespaceMarker { }

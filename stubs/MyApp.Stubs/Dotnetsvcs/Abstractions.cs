@@ -47,7 +47,7 @@ namespace Dotnetsvcs.Svc.Abstractions
     }
 }
 
-// Imported by first-commit files that use nothing from them. A namespace only exists for another
+// Imported by plug-in files that use nothing from them. A namespace only exists for another
 // assembly when it holds a type, hence one internal marker in each.
 namespace Dotnetsvcs.DbCtx.Abstractions.DbFuncs.ArtCatFlds
 {

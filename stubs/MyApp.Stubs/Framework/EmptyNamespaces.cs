@@ -1,4 +1,4 @@
-// Stand-in for ERP framework namespaces that first-commit files import but use nothing from. A namespace without
+// Stand-in for ERP framework namespaces that the plug-in's files import but use nothing from. A namespace without
 // types is not written into the assembly (the plug-in's usings would not resolve), so each holds an internal marker.
 // (MyApp.Application.Features itself exists through its sub-namespaces.)
 namespace MyApp.Common.Wrapper.Fault { internal static class NamespaceMarker { } }
