@@ -6,6 +6,7 @@ using MyApp.ComandesVentaFormStd.Plugin.Components;
 using MyApp.ComandesVentaFormStd.Plugin.Controllers;
 using MyApp.ComandesVentaSharedStd.Projections;
 using MyApp.Common.Enums;
+using MyApp.Common.Services;
 using MyApp.Domain.Entities;
 
 namespace MyApp.ComandesVentaFormStd.Tests;
@@ -41,7 +42,7 @@ public class CreateOrderTests : PluginTestContext
         Assert.Equal(("USD", "CO", 2, 2, "Maison Pyrénées SARL"), (first.CodiMoneda, first.CodiFormaPago, first.CodiRepresentant, first.CodiCreditor, first.NomEnvio));
         Assert.Equal(0.92m, first.CanviDivisa);
         Assert.Equal((1, "A", 1), (first.CodiMagatzem, first.CodiSerie, first.CodiEmpresa));
-        Assert.Equal(AdsToastLevelSuccess, Toasts[^1].Level);
+        Assert.Equal(AdsToastLevel.Success, Toasts[^1].Level);
     }
 
     [Fact]
@@ -76,6 +77,4 @@ public class CreateOrderTests : PluginTestContext
         using var db = Db();
         Assert.Equal(1, db.Set<ComandaVenta>().Count());
     }
-
-    private const MyApp.Common.Services.AdsToastLevel AdsToastLevelSuccess = MyApp.Common.Services.AdsToastLevel.Success;
 }
