@@ -22,7 +22,7 @@ public class ComandaVentaAddEditModelDirector
     {
         this.BuildMinimal(codiEmpresa, codiCanal, codiSerie, codiExercici, dataTreball);
         builder!.AssignaPartsImplicades(codiClient, codiCreditor, codiRepresentant);
-        builder!.AssignaCondicions(codiFormaPago, 0, default, string.Empty, 0, string.Empty);
+        builder!.AssignaCondicions(codiFormaPago, 0, default, string.Empty, 1, string.Empty);
         builder!.AssignaMagatzem(codiMagatzem);
     }
 
