@@ -40,4 +40,19 @@ public class ExpedirTests : PluginTestContext
         controller.OnClickNetejaSelPerExpedir();
         Assert.False(controller.IsExpedirEnabled());
     }
+
+    [Fact]
+    public async Task A_failing_reload_after_shipping_or_a_failing_load_is_not_lost()
+    {
+        var cut = Render<ComandaVentaExpedicioGrid>(p => p.Add(g => g.RootModel, SeededRoot())
+            .Add(g => g.AfterExpedir, async () => { await Task.Yield(); throw new InvalidOperationException("reload"); }));
+        var controller = cut.Instance.GridController;
+        cut.WaitForAssertion(() => Assert.Equal(2, controller.DataSource.Count));
+        controller.OnClickSelTotPerExpedir();
+        await Assert.ThrowsAsync<InvalidOperationException>(() => cut.InvokeAsync(controller.OnAcceptMessagePopupClickAsync));
+
+        Db().Database.EnsureDeleted(); // the server can no longer give the articles
+        await Assert.ThrowsAnyAsync<Exception>(controller.LoadDataAsync);
+        Assert.False(controller.PanelLoading);
+    }
 }

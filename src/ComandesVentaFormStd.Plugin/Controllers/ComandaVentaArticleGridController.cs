@@ -84,14 +84,19 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Controllers
             if (RootModel == null || RootModel.ComandaVentaPkeysDto == null) return;
             PanelLoading = true;
 
-            var data = await GridFacade.LoadDataSourceAsync(RootModel.ComandaVentaPkeysDto.KeyDoc);
-            DataSource = new EntityInstantFeedbackSource((GetQueryableEventArgs e) =>
+            try
             {
-                e.KeyExpression = string.Join(";", KeyFieldNames);
-                e.QueryableSource = data;
-            });
-
-            PanelLoading = false;
+                var data = await GridFacade.LoadDataSourceAsync(RootModel.ComandaVentaPkeysDto.KeyDoc);
+                DataSource = new EntityInstantFeedbackSource((GetQueryableEventArgs e) =>
+                {
+                    e.KeyExpression = string.Join(";", KeyFieldNames);
+                    e.QueryableSource = data;
+                });
+            }
+            finally
+            {
+                PanelLoading = false;
+            }
         }
 
         public void CustomizeSummaryDisplayText(GridCustomizeSummaryDisplayTextEventArgs e)

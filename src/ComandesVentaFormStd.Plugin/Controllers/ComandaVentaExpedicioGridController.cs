@@ -124,16 +124,21 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Controllers
 
             PanelLoading = true;
 
-            /* 
-             * 1- Getting Comanda Venta.
-             */
-            var queryableDataSource = await GridFacade.LoadDataSourceAsync(RootModel.ComandaVentaPkeysDto.KeyDoc);
+            try
+            {
+                /* 
+                 * 1- Getting Comanda Venta.
+                 */
+                var queryableDataSource = await GridFacade.LoadDataSourceAsync(RootModel.ComandaVentaPkeysDto.KeyDoc);
 
-            DataSource = [.. queryableDataSource];
+                DataSource = [.. queryableDataSource];
 
-            SelectedItem = DataSource.Any() ? DataSource.First() : new();
-
-            PanelLoading = false;
+                SelectedItem = DataSource.Any() ? DataSource.First() : new();
+            }
+            finally
+            {
+                PanelLoading = false;
+            }
         }
 
         #endregion
@@ -179,7 +184,7 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Controllers
             if (response.Succeeded)
             {
                 DisplayToast(await Result<int>.SuccessAsync(1, response.Messages.FirstOrDefault()));
-                _ = AfterExpedir.InvokeAsync();
+                await AfterExpedir.InvokeAsync();
 
             }
             else
