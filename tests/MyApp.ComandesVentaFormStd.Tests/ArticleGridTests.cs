@@ -1,4 +1,7 @@
+using DevExpress.Data.Linq;
 using Microsoft.AspNetCore.Components.Web;
+using Microsoft.Extensions.DependencyInjection;
+using MyApp.ComandesVentaFormStd.Plugin.Controllers;
 using MyApp.ComandesVentaFormStd.Plugin.Components;
 using MyApp.ComandesVentaFormStd.Plugin.Models;
 
@@ -56,5 +59,25 @@ public class ArticleGridTests : PluginTestContext
 
         Assert.Empty(cut.FindAll("tbody tr"));
         Assert.Empty(cut.FindAll("[name=tt-new-model]"));
+    }
+
+    [Fact]
+    public async Task Each_reload_and_the_end_of_the_circuit_release_the_previous_rows_source()
+    {
+        var sources = new List<EntityInstantFeedbackSource>();
+        var released = new List<EntityInstantFeedbackSource>();
+        using (var circuit = Services.CreateScope())
+        {
+            var controller = circuit.ServiceProvider.GetRequiredService<IComandaVentaArticleGridController>();
+            controller.RootModel = SeededRoot();
+            for (var i = 0; i < 2; i++)
+            {
+                await controller.LoadDataAsync();
+                sources.Add(controller.DataSource);
+                controller.DataSource.Disposed += (source, _) => released.Add((EntityInstantFeedbackSource)source);
+            }
+            Assert.Equal(sources[..1], released);
+        }
+        Assert.Equal(sources, released);
     }
 }

@@ -26,7 +26,7 @@ using System.Linq.Expressions;
 
 namespace MyApp.ComandesVentaFormStd.Plugin.Controllers
 {
-    public class ComandaVentaArticleGridController : IComandaVentaArticleGridController
+    public class ComandaVentaArticleGridController : IComandaVentaArticleGridController, IDisposable
     {
         private ILogger<ComandaVentaArticleGridController> _logger;
         private IGridStateContext<ComandaVentaModel> stateContext { get; set; }
@@ -87,6 +87,7 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Controllers
             try
             {
                 var data = await GridFacade.LoadDataSourceAsync(RootModel.ComandaVentaPkeysDto.KeyDoc);
+                DataSource?.Dispose();
                 DataSource = new EntityInstantFeedbackSource((GetQueryableEventArgs e) =>
                 {
                     e.KeyExpression = string.Join(";", KeyFieldNames);
@@ -244,6 +245,7 @@ namespace MyApp.ComandesVentaFormStd.Plugin.Controllers
                 if (disposing)
                 {
                     stateContext.OnChange -= OnStateHasChangedEventHandler;
+                    DataSource?.Dispose();
                 }
                 disposed = true;
             }
