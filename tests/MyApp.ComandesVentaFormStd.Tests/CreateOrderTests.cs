@@ -46,6 +46,29 @@ public class CreateOrderTests : PluginTestContext
     }
 
     [Fact]
+    public async Task An_order_saved_while_another_one_is_being_added_takes_the_next_number()
+    {
+        var controller = Get<IComandaVentaFormController>();
+        controller.FilterDto = filter;
+        await controller.InitPopupFormAsync(FormAction.NouModel, Guid.Empty);
+        await controller.OnSelectedClientEventHandlerAsync(new ClientMinimalRes { CodiClient = 1 });
+
+        using var other = Db(); // another user adds order 2 and has not committed yet
+        using var tx = other.Database.BeginTransaction();
+        var comanda2 = other.Set<ComandaVenta>().AsNoTracking().Single(c => c.CodiComanda == 1);
+        (comanda2.Id, comanda2.KeyDoc, comanda2.CodiComanda) = (Guid.NewGuid(), 0, 2);
+        other.Add(comanda2);
+        other.SaveChanges();
+        var save = Task.Run(controller.HandleValidSubmitAsync);
+        await Task.Delay(1000); // the save reads the last number while order 2 is not committed
+        tx.Commit();
+        await save;
+
+        using var db = Db();
+        Assert.Equal(3, db.Set<ComandaVenta>().Single(c => c.Id == controller.EditModel.Id).CodiComanda);
+    }
+
+    [Fact]
     public async Task A_new_order_saved_in_a_popup_reports_the_next_changes()
     {
         var controller = Get<IComandaVentaFormController>();

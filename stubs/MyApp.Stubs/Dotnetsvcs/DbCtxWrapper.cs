@@ -1,6 +1,7 @@
 // Stand-in for the ERP's data layer "Dotnetsvcs" (implementation): wraps an EF Core context on SQLite.
 // Transactions are DEFERRED SQLite transactions, so a second context can write while a first one holds
-// an unused transaction. "EXECUTE PROCEDURE NAME(...)" runs the context's C# stand-in method NAME.
+// an unused transaction; a serializable one is IMMEDIATE: it holds the write lock from its start.
+// "EXECUTE PROCEDURE NAME(...)" runs the context's C# stand-in method NAME.
 using System.Data;
 using System.Data.Common;
 using System.Text.RegularExpressions;
@@ -42,7 +43,7 @@ namespace Dotnetsvcs.DbCtx
         {
             await _ctx.Database.OpenConnectionAsync();
             var connection = (SqliteConnection)_ctx.Database.GetDbConnection();
-            var tx = connection.BeginTransaction(isolationLevel, deferred: true);
+            var tx = connection.BeginTransaction(isolationLevel, deferred: isolationLevel != IsolationLevel.Serializable);
             await _ctx.Database.UseTransactionAsync(tx);
             return new TxWrapper(tx, _ctx.Database);
         }

@@ -41,7 +41,7 @@ internal class ComandaVentaAddCmdHandler
 
 	public async Task<Result<ComandaVentaAddCmdResponse>> Handle(ComandaVentaAddCmd command, CancellationToken cancellationToken)
 	{
-		return await ExecuteHandlerAsync(command, IsolationLevel.ReadCommitted, MainHandleDelegate, cancellationToken);
+		return await ExecuteHandlerAsync(command, IsolationLevel.Serializable, MainHandleDelegate, cancellationToken);
 	}
 
 	public async Task<Result<ComandaVentaAddCmdResponse>> MainHandleAsync(ComandaVentaAddCmd command, IDbCtxWrapper ctx, ITxWrapper tx, CancellationToken cancellationToken)
