@@ -1,8 +1,8 @@
 using DevExpress.Data.Linq;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.DependencyInjection;
-using MyApp.ComandesVentaFormStd.Plugin.Controllers;
 using MyApp.ComandesVentaFormStd.Plugin.Components;
+using MyApp.ComandesVentaFormStd.Plugin.Controllers;
 using MyApp.ComandesVentaFormStd.Plugin.Models;
 
 namespace MyApp.ComandesVentaFormStd.Tests;

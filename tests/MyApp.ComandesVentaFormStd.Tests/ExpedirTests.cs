@@ -51,7 +51,7 @@ public class ExpedirTests : PluginTestContext
         controller.OnClickSelTotPerExpedir();
         await Assert.ThrowsAsync<InvalidOperationException>(() => cut.InvokeAsync(controller.OnAcceptMessagePopupClickAsync));
 
-        Db().Database.EnsureDeleted(); // the server can no longer give the articles
+        using (var db = Db()) db.Database.EnsureDeleted(); // the server can no longer give the articles
         await Assert.ThrowsAnyAsync<Exception>(controller.LoadDataAsync);
         Assert.False(controller.PanelLoading);
     }
